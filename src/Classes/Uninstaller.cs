@@ -137,7 +137,7 @@ public static class Uninstaller
 
     /// <summary>
     /// Copies resource from resourceOffset onward over each occurrence of pattern. The loop ends
-    /// once no match remains at or after position.
+    /// once no match remains after the last one replaced.
     /// </summary>
     private static void ReplaceResource(byte[] binData, byte[] pattern, byte[] resource, int resourceOffset = 0)
     {
@@ -152,7 +152,9 @@ public static class Uninstaller
             for (var i = resourceOffset; i < resource.Length; i++)
                 binData[position + i - resourceOffset] = resource[i];
 
-            position = startIndex;
+            // Search on after this match, or a resource equal to the pattern (the uninstaller's
+            // own icons) would be found at the same spot for ever.
+            position = Search(binData, pattern, startIndex + 1);
         }
     }
 
