@@ -45,6 +45,7 @@ namespace UnionOfflineInstaller.Tests
             Merge("TAG: rulesA\nENG: later\n");
 
             Assert.Equal("A", UILocalization.FindValue("rulesA", "ENG"));
+            Assert.Equal("A", UILocalization.FindValue("rulesA", "GER"));
             Assert.Equal("B", UILocalization.FindValue("RULESB", "eng"));
             Assert.False(UILocalization.MergeFile(TestFolder.Create() + "absent.cs"));
         }
