@@ -10,22 +10,18 @@ namespace UnionOfflineInstaller.Tests
 {
     public class InstallerTests
     {
-        private static byte[] Zip(Action<ZipFile> fill)
-        {
-            using (ZipFile zip = new ZipFile())
-            using (MemoryStream stream = new MemoryStream())
-            {
-                fill(zip);
-                zip.Save(stream);
-                return stream.ToArray();
-            }
-        }
-
         [Fact]
         public void ReadPackageUnpacksTheZipBeforeTheLength()
         {
             string folder = TestFolder.Create();
-            byte[] zip = Zip(z => z.AddEntry("LOCALE.CS", "TAG: a"));
+            byte[] zip;
+            using (ZipFile package = new ZipFile())
+            using (MemoryStream stream = new MemoryStream())
+            {
+                package.AddEntry("LOCALE.CS", "TAG: a");
+                package.Save(stream);
+                zip = stream.ToArray();
+            }
             File.WriteAllBytes(folder + "Setup.exe", new byte[] { 77, 90, 1, 2, 3 }.Concat(zip).Concat(BitConverter.GetBytes(zip.Length)).ToArray());
             Installer.TemplateDirectory = folder + "template" + Path.DirectorySeparatorChar;
 
