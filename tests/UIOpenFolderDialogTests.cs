@@ -26,9 +26,10 @@ namespace UnionOfflineInstaller.Tests
         /// Shows the dialog as Main does; once it is shown, the action runs and Continue is
         /// clicked with the given path, which must be valid so that no box stays open.
         /// </summary>
-        private static UIOpenFolderDialog Run(string path, Action<UIOpenFolderDialog> shown = null)
+        private static UIOpenFolderDialog Run(string path, Action<UIOpenFolderDialog> shown = null, string directoryAfterSelect = "")
         {
             UIOpenFolderDialog dialog = new UIOpenFolderDialog("reason");
+            dialog.directoryAfterSelect = directoryAfterSelect;
             dialog.Shown += (sender, e) =>
             {
                 shown?.Invoke(dialog);
@@ -42,7 +43,8 @@ namespace UnionOfflineInstaller.Tests
         [Fact]
         public void ContinueSavesTheFolderThatTheNextDialogShows()
         {
-            string game = TestFolder.Create();
+            // The game's subfolder, chosen by Continue, gets no second one on the next start.
+            string game = Directory.CreateDirectory(TestFolder.Create() + "System").FullName + "/";
 
             UIOpenFolderDialog dialog = Run(game);
 
@@ -50,7 +52,7 @@ namespace UnionOfflineInstaller.Tests
             Assert.Equal(game + "\\", dialog.FullPath);
             Assert.Equal(Environment.NewLine + game + Environment.NewLine, File.ReadAllText(Program.System + "history_d.cs"));
             string shown = null;
-            Run(game, d => shown = Find<ComboBox>(d, "Path").Text);
+            Run(game, d => shown = Find<ComboBox>(d, "Path").Text, "System");
             Assert.Equal(game, shown);
         }
 

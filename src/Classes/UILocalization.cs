@@ -220,9 +220,9 @@ namespace UnionOfflineInstaller.Classes
                 return;
             }
 
-            string cult = System.Globalization.CultureInfo.CurrentCulture.Name;
-            // This is a substring test on the culture name, so "ru-RU" matches through either
-            // part.
+            string cult = System.Globalization.CultureInfo.CurrentCulture.Name.ToUpper();
+            // This is a substring test on the upper-case culture name, so "ru-RU" matches through
+            // either part.
             if (cult.Contains("RU"))
                 UILocalization.CurrentLanguage = "RUS";
             else

@@ -88,6 +88,7 @@ namespace UnionOfflineInstaller.Classes
             StreamReader sr = historyFile.OpenText();
             string[] array = sr.ReadToEnd().Replace("\r", "").Split('\n');
             bool counter = false;
+            string registryPath = this.Path.Text;
             for (int i = 0; i < array.Length; i++)
             {
                 string line = array[i];
@@ -125,9 +126,10 @@ namespace UnionOfflineInstaller.Classes
                 }
             }
             sr.Close();
-            // This runs once after loading, so directoryAfterSelect is appended a single time. It
-            // ends with a separator, unlike the same step in Browse_Click.
-            if (this.Path.Text.Length > 0 && this.directoryAfterSelect.Length > 0)
+            // directoryAfterSelect is appended once, and only to a registry folder: a selection from
+            // the history went through Continue and already holds it. It ends with a separator,
+            // unlike the same step in Browse_Click.
+            if (this.Path.Text.Length > 0 && this.Path.Text == registryPath && this.directoryAfterSelect.Length > 0)
             {
                 this.Path.Text += (this.directoryAfterSelect + "\\");
             }
@@ -204,8 +206,8 @@ namespace UnionOfflineInstaller.Classes
         }
 
         /// <summary>
-        /// Besides the invalid path characters, a NotSupportedException while building the
-        /// DirectoryInfo also counts as invalid.
+        /// Besides the invalid path characters, a NotSupportedException, ArgumentException or
+        /// PathTooLongException while building the DirectoryInfo also counts as invalid.
         /// </summary>
         private bool IsFolderNameValid(string fileName)
         {
@@ -218,7 +220,7 @@ namespace UnionOfflineInstaller.Classes
                 Installer.CreateDirectoryInfo(fileName);
                 return true;
             }
-            catch (NotSupportedException)
+            catch (Exception e) when (e is NotSupportedException || e is ArgumentException || e is PathTooLongException)
             {
                 return false;
             }
@@ -359,7 +361,10 @@ namespace UnionOfflineInstaller.Classes
         private void Path_KeyDown(object sender, KeyEventArgs e)
         {
             if(e.KeyCode == Keys.Return)
+            {
+                this.LastPath = this.Path.Text;
                 Continue();
+            }
         }
 
         private void Path_MouseEnter(object sender, EventArgs e)
