@@ -14,7 +14,7 @@ public static class Uninstaller
     /// the character code first. The bytes in between are not checked. Returns the start offset, or
     /// -1.
     /// </summary>
-    private static int SearchUTF8(byte[] binaryData, string text, int startIndex = 0)
+    private static int SearchUTF16(byte[] binaryData, string text, int startIndex = 0)
     {
         var txt = Encoding.ASCII.GetBytes(text);
 
@@ -76,11 +76,11 @@ public static class Uninstaller
         return -1;
     }
 
-    private static void ReplaceUTF8(byte[] binData, string textOld, string textNew, int startIndex, bool looped = true)
+    private static void ReplaceUTF16(byte[] binData, string textOld, string textNew, int startIndex, bool looped = true)
     {
         while (startIndex != -1)
         {
-            var position = SearchUTF8(binData, textOld, startIndex);
+            var position = SearchUTF16(binData, textOld, startIndex);
 
             if (position == -1)
                 break;
@@ -103,9 +103,9 @@ public static class Uninstaller
     }
 
 
-    private static void ReplaceUTF8(byte[] binData, string textOld, string textNew, bool looped = true)
+    private static void ReplaceUTF16(byte[] binData, string textOld, string textNew, bool looped = true)
     {
-        ReplaceUTF8(binData, textOld, textNew, 0, looped);
+        ReplaceUTF16(binData, textOld, textNew, 0, looped);
     }
 
     private static void ReplaceASCII(byte[] binData, string textOld, string textNew, int startIndex, bool looped = true)
@@ -161,10 +161,10 @@ public static class Uninstaller
     private static void ReplaceHeaders(byte[] binaryData)
     {
         // Replace Actions
-        ReplaceUTF8(binaryData, "RUN.CS", "DEL.CS");
+        ReplaceUTF16(binaryData, "RUN.CS", "DEL.CS");
 
         // Replace Localized texts
-        ReplaceUTF8(binaryData, "Offline installer", "Uninstaller\0");
+        ReplaceUTF16(binaryData, "Offline installer", "Uninstaller\0");
 
         // Replace header binary
         ReplaceASCII(binaryData, "Offline installer", "Uninstaller\0");
