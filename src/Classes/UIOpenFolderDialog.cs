@@ -87,7 +87,7 @@ namespace UnionOfflineInstaller.Classes
                 return;
             StreamReader sr = historyFile.OpenText();
             string[] array = sr.ReadToEnd().Replace("\r", "").Split('\n');
-            bool counter = false;
+            bool selectNext = false;
             string registryPath = this.Path.Text;
             for (int i = 0; i < array.Length; i++)
             {
@@ -112,17 +112,17 @@ namespace UnionOfflineInstaller.Classes
                         }
                         // If the line after the blank marker is a folder that no longer exists,
                         // the flag stays set and the next existing folder becomes the selection.
-                        if (counter)
+                        if (selectNext)
                         {
                             this.LastPath = line;
                             this.Path.Text = line;
-                            counter = false;
+                            selectNext = false;
                         }
                     }
                 }
                 else
                 {
-                    counter = true;
+                    selectNext = true;
                 }
             }
             sr.Close();
