@@ -241,7 +241,7 @@ namespace UnionOfflineInstaller.Classes
             DirectoryInfo directory = Installer.CreateDirectoryInfo(this.Path.Text);
             this.FullPath = directory.FullName;
             // FullPath always ends with a separator: "D:\Games\Gothic" becomes "D:\Games\Gothic\".
-            if (this.FullPath.Last<char>() != '\\')
+            if (this.FullPath.Last() != '\\')
             {
                 this.FullPath += "\\";
             }
@@ -256,9 +256,9 @@ namespace UnionOfflineInstaller.Classes
         private void Button_MouseEnter(object sender, EventArgs e)
         {
             Control control = (Control)sender;
-            float r = (float)control.Parent.BackColor.R;
-            float g = (float)control.Parent.BackColor.G;
-            float b = (float)control.Parent.BackColor.B;
+            float r = control.Parent.BackColor.R;
+            float g = control.Parent.BackColor.G;
+            float b = control.Parent.BackColor.B;
             // Dark themes brighten and light themes darken the parent colour. For example, the
             // panel2 colour (40,40,43) × 1.5 gives (60,60,64), and 230 × 0.9 gives 207. With 1.5,
             // any parent component above 170 goes past 255 and FromArgb throws.

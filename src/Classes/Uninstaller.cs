@@ -239,27 +239,24 @@ public static class Uninstaller
 
     private static byte[] CreateInstallerArchive(byte[] uninstallData)
     {
-        using (new MemoryStream())
+        using (var zip = new ZipFile())
         {
-            using (var zip = new ZipFile())
-            {
-                zip.AddEntry("DEL.CS", uninstallData);
+            zip.AddEntry("DEL.CS", uninstallData);
 
-                // This temporary file is read back completely before WriteZipResource saves over
-                // the same path.
-                var tempSFXFile = Installer.TemplateDirectory + "arc.tmp";
+            // This temporary file is read back completely before WriteZipResource saves over
+            // the same path.
+            var tempSFXFile = Installer.TemplateDirectory + "arc.tmp";
 
-                zip.Save(tempSFXFile);
+            zip.Save(tempSFXFile);
 
-                // Read binaryData from temporary slf zip and close that
-                var arcStream = new BinaryReader(new StreamReader(tempSFXFile).BaseStream);
+            // Read binaryData from temporary slf zip and close that
+            var arcStream = new BinaryReader(new StreamReader(tempSFXFile).BaseStream);
 
-                var binaryData = arcStream.ReadBytes((int) arcStream.BaseStream.Length);
+            var binaryData = arcStream.ReadBytes((int) arcStream.BaseStream.Length);
 
-                arcStream.Close();
+            arcStream.Close();
 
-                return binaryData;
-            }
+            return binaryData;
         }
     }
 
@@ -274,7 +271,7 @@ public static class Uninstaller
     /// </summary>
     private static int WriteZipResource(BinaryWriter writer, byte[] uninstallData)
     {
-        // Create installerArchive.zip by memory stream
+        // Create Archive.zip as bytes
         var sfxZip = CreateInstallerArchive(uninstallData);
 
         var oldPosition = (int) writer.BaseStream.Position;
